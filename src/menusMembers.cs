@@ -1,0 +1,126 @@
+using UnityEngine;
+
+// The rest of the menu scene's script: what DpadControl reads and calls. The engine calls Start
+// once and Update each frame.
+public partial class menus : MonoBehaviour
+{
+	// Button groups, each shown or hidden whole by ShowButts.
+	public Transform[] main_butt;
+	public Transform[] challenge_butt;
+	public Transform[] car_butt;
+	public Transform[] track_butt;
+	public Transform[] setup_butt;
+	public Transform[] unlock_butt;
+	public Transform[] unlockcar_butt;
+	public Transform[] unlocktrk_butt;
+	public Transform[] quit_butt;
+	public Transform[] credits_butt;
+	public Transform[] options_buttA;
+	public Transform[] options_buttB;
+	public Transform[] options_buttC;
+	public Transform[] gamepad_butt;
+	public Transform[] gamepadset_butt;
+	public Transform[] tilt_butt;
+	// The selection dots of the list shown, one per level, car or track.
+	public Transform[] dot_arr;
+	public Transform mycar;
+	public Transform[] Cars;
+	public Texture[] dot_tex;
+	public Texture[] option_menu;
+	public Texture[] camera_menu;
+	public Texture[] camera_tex;
+	public Texture[] check_tex;
+	public Texture[] setup_speed;
+	public AudioSource menu_sound;
+	public AudioSource neg_sound;
+	public AudioSource stamp_sound;
+	public AudioSource menu_music;
+	public ChallengeList challengelist;
+	// A car or a track opens once ChallengePassed reaches the first challenge in ChallengeList
+	// where it is the player's car of a one-car level, or the track.
+	public int[] cars_unlock = {0, 2, 8, 16};
+	public int[] tracks_unlock = {0, 4, 12, 22};
+	public int menu_id;
+	public int focus_index;
+	public bool dpad_pressed;
+	public int ChallengeLevel;
+	public int ChallengePassed;
+	public int car_id;
+	public int track_id;
+	public int GameLaps = 1;
+	public int CarCount = 1;
+	public int SpeedP;
+	public int SpeedAI;
+	public int CameraMode;
+	public float volume_sfx = 1;
+	public float volume_music = 1;
+	public int IGM;
+	public int RPM;
+	public int Control_index;
+	public float Control_tiltSen;
+
+	public virtual void Start() {
+		// Only the main menu is shown at first.
+		ShowButts(challenge_butt,false); ShowButts(car_butt,false); ShowButts(track_butt,false);
+		ShowButts(setup_butt,false); ShowButts(unlock_butt,false); ShowButts(unlockcar_butt,false);
+		ShowButts(unlocktrk_butt,false); ShowButts(quit_butt,false); ShowButts(credits_butt,false);
+		ShowButts(options_buttA,false); ShowButts(options_buttB,false); ShowButts(options_buttC,false);
+		ShowButts(gamepad_butt,false); ShowButts(gamepadset_butt,false); ShowButts(tilt_butt,false);
+		ShowButts(main_butt,true);
+		InstanCar(car_id);
+	}
+
+	public virtual void Update() {
+		DpadControl();
+		// DpadControl puts the credits at y = -0.8, below the screen: they rise while shown.
+		if (menu_id == 5) {Vector3 x = credits_butt[1].position; x.y = x.y + 0.1f * Time.deltaTime; credits_butt[1].position = x;}
+	}
+
+	public virtual void ShowButts(Transform[] butts, bool show) {
+		for (int i=0; i<butts.Length; i++) {
+			if (butts[i].guiTexture) {butts[i].guiTexture.enabled = show;}
+			if (butts[i].GetComponent(typeof(GUIText))) {((GUIText)butts[i].GetComponent(typeof(GUIText))).enabled = show;}
+		}
+	}
+
+	public virtual int CircleIndex(int i, int n) {
+		return ((i % n) + n) % n;
+	}
+
+	public virtual void InstanCar(int id) {
+		mycar = (Transform)Instantiate(Cars[id]);
+	}
+
+	public virtual void GoChallenge() {
+	}
+
+	public virtual void ChallengeRight() {
+	}
+
+	public virtual void SetLevel(Challenge level) {
+	}
+
+	public virtual void GoSingleRace() {
+	}
+
+	public virtual void GoTracks() {
+	}
+
+	public virtual void TracksRight() {
+	}
+
+	public virtual void GoBackCars() {
+	}
+
+	public virtual void GoStartSingle() {
+	}
+
+	public virtual void GoOptions() {
+	}
+
+	public virtual void SaveOptions() {
+	}
+
+	public virtual void GetInit() {
+	}
+}
