@@ -60,6 +60,10 @@ public partial class menus : MonoBehaviour
 	public float Control_tiltSen;
 
 	public virtual void Start() {
+		// The challenge start saves these, and the race scene raises ChallengePassed: the levels
+		// open so far are known again here.
+		ChallengeLevel = PlayerPrefs.GetInt("ChallengeLevel",0);
+		ChallengePassed = PlayerPrefs.GetInt("ChallengePassed",0);
 		// Only the main menu is shown at first.
 		ShowButts(challenge_butt,false); ShowButts(car_butt,false); ShowButts(track_butt,false);
 		ShowButts(setup_butt,false); ShowButts(unlock_butt,false); ShowButts(unlockcar_butt,false);
@@ -91,13 +95,48 @@ public partial class menus : MonoBehaviour
 		mycar = (Transform)Instantiate(Cars[id]);
 	}
 
+	// One dot per entry of the list shown, the chosen one lit; leaving the list destroys them.
+	public virtual void MakeDots(int count, int lit) {
+		dot_arr = new Transform[count];
+		for (int i=0; i<count; i++) {
+			dot_arr[i] = new GameObject("dot", typeof(GUITexture)).transform;
+			dot_arr[i].position = new Vector3(0.5f + (i - count * 0.5f) * 0.025f, 0.2f, 1);
+			dot_arr[i].localScale = new Vector3(0.02f,0.03f,1);
+			((GUITexture)dot_arr[i].GetComponent(typeof(GUITexture))).texture = dot_tex[0];
+		}
+		((GUITexture)dot_arr[lit].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
+	}
+
 	public virtual void GoChallenge() {
+		ShowButts(main_butt,false);
+		// The list hides the car model; its back entry spawns it again.
+		Destroy(mycar.gameObject);
+		ShowButts(challenge_butt,true);
+		MakeDots(challengelist.levels.Length, ChallengeLevel);
+		((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = ChallengeLevel > ChallengePassed;
+		menu_id = 2;
 	}
 
 	public virtual void ChallengeRight() {
+		((GUITexture)dot_arr[ChallengeLevel].GetComponent(typeof(GUITexture))).texture = dot_tex[0];
+		ChallengeLevel = CircleIndex(ChallengeLevel + 1, challengelist.levels.Length);
+		((GUITexture)dot_arr[ChallengeLevel].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
+		((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = ChallengeLevel > ChallengePassed;
 	}
 
+	// Hands the level to the race scene under the names of Challenge's fields, with one car_idN,
+	// car_speedN and car_gridN for each slot N that the level uses.
 	public virtual void SetLevel(Challenge level) {
+		PlayerPrefs.SetInt("game_type",level.game_type);
+		PlayerPrefs.SetInt("track_id",level.track_id);
+		PlayerPrefs.SetInt("GameLaps",level.GameLaps);
+		PlayerPrefs.SetInt("attack_time",level.attack_time);
+		PlayerPrefs.SetInt("CarCount",level.CarCount);
+		for (int i=0; i<level.CarCount; i++) {
+			PlayerPrefs.SetInt("car_id" + i,level.car_id[i]);
+			PlayerPrefs.SetFloat("car_speed" + i,level.car_speed[i]);
+			PlayerPrefs.SetInt("car_grid" + i,level.car_grid[i]);
+		}
 	}
 
 	public virtual void GoSingleRace() {
