@@ -64,6 +64,11 @@ public partial class menus : MonoBehaviour
 		// open so far are known again here.
 		ChallengeLevel = PlayerPrefs.GetInt("ChallengeLevel",0);
 		ChallengePassed = PlayerPrefs.GetInt("ChallengePassed",0);
+		// The setup menu opens on these without setting them.
+		((GUIText)setup_butt[3].GetComponent(typeof(GUIText))).text = GameLaps.ToString();
+		((GUIText)setup_butt[4].GetComponent(typeof(GUIText))).text = (CarCount - 1).ToString();
+		((GUITexture)setup_butt[5].GetComponent(typeof(GUITexture))).texture = setup_speed[SpeedP];
+		((GUITexture)setup_butt[6].GetComponent(typeof(GUITexture))).texture = setup_speed[SpeedAI];
 		// Only the main menu is shown at first.
 		ShowButts(challenge_butt,false); ShowButts(car_butt,false); ShowButts(track_butt,false);
 		ShowButts(setup_butt,false); ShowButts(unlock_butt,false); ShowButts(unlockcar_butt,false);
@@ -140,18 +145,48 @@ public partial class menus : MonoBehaviour
 	}
 
 	public virtual void GoSingleRace() {
+		ShowButts(main_butt,false); ShowButts(car_butt,true);
+		MakeDots(Cars.Length, car_id);
+		((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = cars_unlock[car_id] > ChallengePassed;
+		// The camera turns to the car; the back entry restores the main menu's view.
+		transform.localEulerAngles = new Vector3(8.0f,0.0f,0.0f); transform.camera.fov = 25;
+		menu_id = 11;
 	}
 
 	public virtual void GoTracks() {
+		for (int i=0; i<dot_arr.Length; i++) {Destroy(dot_arr[i].gameObject);}
+		ShowButts(car_butt,false); ShowButts(track_butt,true);
+		MakeDots(tracks_unlock.Length, track_id);
+		((GUIText)track_butt[7].GetComponent(typeof(GUIText))).text = GameLaps.ToString();
+		((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = tracks_unlock[track_id] > ChallengePassed;
+		menu_id = 12;
 	}
 
 	public virtual void TracksRight() {
+		((GUITexture)dot_arr[track_id].GetComponent(typeof(GUITexture))).texture = dot_tex[0];
+		track_id = CircleIndex(track_id + 1, tracks_unlock.Length);
+		((GUITexture)dot_arr[track_id].GetComponent(typeof(GUITexture))).texture = dot_tex[1];
+		((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = tracks_unlock[track_id] > ChallengePassed;
 	}
 
 	public virtual void GoBackCars() {
+		for (int i=0; i<dot_arr.Length; i++) {Destroy(dot_arr[i].gameObject);}
+		ShowButts(track_butt,false); ShowButts(car_butt,true);
+		MakeDots(Cars.Length, car_id);
+		((GUITexture)challenge_butt[8].GetComponent(typeof(GUITexture))).enabled = cars_unlock[car_id] > ChallengePassed;
+		menu_id = 11;
 	}
 
+	// Hands the race set up in the menus to the race scene, as the challenge start does.
 	public virtual void GoStartSingle() {
+		PlayerPrefs.SetInt("car_id",car_id);
+		PlayerPrefs.SetInt("track_id",track_id);
+		PlayerPrefs.SetInt("GameLaps",GameLaps);
+		PlayerPrefs.SetInt("CarCount",CarCount);
+		PlayerPrefs.SetInt("SpeedP",SpeedP);
+		PlayerPrefs.SetInt("SpeedAI",SpeedAI);
+		PlayerPrefs.SetInt("Replay",0);
+		Application.LoadLevel(2); menu_id = 100;
 	}
 
 	public virtual void GoOptions() {
