@@ -64,6 +64,22 @@ public partial class menus : MonoBehaviour
 		// open so far are known again here.
 		ChallengeLevel = PlayerPrefs.GetInt("ChallengeLevel",0);
 		ChallengePassed = PlayerPrefs.GetInt("ChallengePassed",0);
+		// The options as the option pages last saved them, shown and used as the pages do.
+		CameraMode = PlayerPrefs.GetInt("CameraMode",CameraMode);
+		volume_sfx = PlayerPrefs.GetFloat("volume_sfx",volume_sfx);
+		volume_music = PlayerPrefs.GetFloat("volume_music",volume_music);
+		IGM = PlayerPrefs.GetInt("IGM",IGM);
+		RPM = PlayerPrefs.GetInt("RPM",RPM);
+		menu_sound.volume = volume_sfx; neg_sound.volume = volume_sfx; stamp_sound.volume = volume_sfx;
+		menu_music.volume = volume_music;
+		((GUITexture)options_buttB[2].GetComponent(typeof(GUITexture))).texture = camera_menu[CameraMode];
+		((GUITexture)options_buttB[5].GetComponent(typeof(GUITexture))).texture = camera_tex[CameraMode];
+		((GUITexture)options_buttC[5].GetComponent(typeof(GUITexture))).texture = check_tex[IGM];
+		((GUITexture)options_buttC[6].GetComponent(typeof(GUITexture))).texture = check_tex[RPM];
+		float xx = options_buttC[2].position.x - 0.26f + volume_sfx * 0.52f;
+		Vector3 O = options_buttC[3].position; O.x = xx; options_buttC[3].position = O;
+		xx = options_buttC[2].position.x - 0.26f + volume_music * 0.52f;
+		O = options_buttC[4].position; O.x = xx; options_buttC[4].position = O;
 		// The setup menu opens on these without setting them.
 		((GUIText)setup_butt[3].GetComponent(typeof(GUIText))).text = GameLaps.ToString();
 		((GUIText)setup_butt[4].GetComponent(typeof(GUIText))).text = (CarCount - 1).ToString();
@@ -190,11 +206,24 @@ public partial class menus : MonoBehaviour
 	}
 
 	public virtual void GoOptions() {
+		ShowButts(main_butt,false);
+		// The option pages hide the car model; their back entries spawn it again.
+		Destroy(mycar.gameObject);
+		ShowButts(options_buttA,true);
+		menu_id = 31;
 	}
 
+	// Where the race scene and the next start of the menus read them.
 	public virtual void SaveOptions() {
+		PlayerPrefs.SetInt("CameraMode",CameraMode);
+		PlayerPrefs.SetFloat("volume_sfx",volume_sfx);
+		PlayerPrefs.SetFloat("volume_music",volume_music);
+		PlayerPrefs.SetInt("IGM",IGM);
+		PlayerPrefs.SetInt("RPM",RPM);
 	}
 
+	// Called on the way from the gamepad page (34) into bind mode (35); nothing here opens the
+	// gamepad page or handles bind mode, so there is nothing for it to set up.
 	public virtual void GetInit() {
 	}
 }
