@@ -40,7 +40,7 @@ namespace UnityEngine
 			this.name = name;
 			components.Add(new Transform());
 			foreach (Type t in types) {components.Add((Component)Activator.CreateInstance(t));}
-			foreach (Component c in components) {c.gameObject = this; c.name = name;}
+			foreach (Component c in components) {c.gameObject = this;}
 		}
 
 		public Transform transform {get {return (Transform)GetComponent(typeof(Transform));}}
