@@ -20,15 +20,16 @@ namespace UnityEngine
 			if (o is GameObject) {foreach (Component c in ((GameObject)o).components) {c.destroyed = true;}}
 		}
 
-		// Copies the game object of the original with each of its components.
+		// Copies the game object of the original component with each of its components, and
+		// returns the copy's component of the original's type.
 		public static Object Instantiate(Object original) {
-			GameObject source = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
+			GameObject source = ((Component)original).gameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			copy.components.Clear();
 			foreach (Component c in source.components) {
 				Component k = (Component)c.MemberwiseClone(); k.gameObject = copy; copy.components.Add(k);
 			}
-			return original is GameObject ? copy : copy.GetComponent(original.GetType());
+			return copy.GetComponent(original.GetType());
 		}
 	}
 
