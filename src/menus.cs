@@ -109,8 +109,7 @@ public partial class menus : MonoBehaviour
 				// A challenge above the highest passed one is refused. The negative sound plays
 				// and challenge_butt[8] is set to its 0.18 × 0.29 size.
 				if (dpad == 5) {if (ChallengeLevel > ChallengePassed) {neg_sound.Play();
-					float xx = 0.18f; Vector3 O = challenge_butt[8].localScale; O.x = xx; challenge_butt[8].localScale = O;
-					float yy = 0.29f; Vector3 X = challenge_butt[8].localScale; X.y = yy; challenge_butt[8].localScale = X;
+					Vector3 scale = challenge_butt[8].localScale; scale.x = 0.18f; scale.y = 0.29f; challenge_butt[8].localScale = scale;
 				} else {menu_sound.Play(); SetLevel(challengelist.levels[ChallengeLevel]);
 					PlayerPrefs.SetInt("Replay",0); PlayerPrefs.SetInt("ChallengeLevel",ChallengeLevel);
 					PlayerPrefs.SetInt("ChallengePassed",ChallengePassed);
@@ -170,8 +169,7 @@ public partial class menus : MonoBehaviour
 			} else if	(focus_index == 2) {
 				// A locked car opens the unlock notice (menu 14) instead of going on to tracks.
 				if (dpad == 5) {if (cars_unlock[car_id] > ChallengePassed) {neg_sound.Play();
-						float xx = 0.18f; Vector3 O = challenge_butt[8].localScale; O.x = xx; challenge_butt[8].localScale = O;
-						float yy = 0.29f; Vector3 X = challenge_butt[8].localScale; X.y = yy; challenge_butt[8].localScale = X;
+						Vector3 scale = challenge_butt[8].localScale; scale.x = 0.18f; scale.y = 0.29f; challenge_butt[8].localScale = scale;
 						ShowButts(unlock_butt,true); menu_id = 14;
 					} else {menu_sound.Play(); GoTracks(); focus_index = 0;}
 				} else {
@@ -216,8 +214,7 @@ public partial class menus : MonoBehaviour
 				}
 			} else if	(focus_index == 2) {
 				if (dpad == 5) {if (tracks_unlock[track_id] > ChallengePassed) {neg_sound.Play();
-						float xx = 0.18f; Vector3 O = challenge_butt[8].localScale; O.x = xx; challenge_butt[8].localScale = O;
-						float yy = 0.29f; Vector3 X = challenge_butt[8].localScale; X.y = yy; challenge_butt[8].localScale = X;
+						Vector3 scale = challenge_butt[8].localScale; scale.x = 0.18f; scale.y = 0.29f; challenge_butt[8].localScale = scale;
 						ShowButts(unlock_butt,true); menu_id = 15;
 					} else {menu_sound.Play(); GoStartSingle();}
 				} else {
@@ -233,8 +230,7 @@ public partial class menus : MonoBehaviour
 				}
 			} else if	(focus_index == 3) {
 				if (dpad == 5) {if (tracks_unlock[track_id] > ChallengePassed) {neg_sound.Play();
-						float xx = 0.18f; Vector3 O = challenge_butt[8].localScale; O.x = xx; challenge_butt[8].localScale = O;
-						float yy = 0.29f; Vector3 X = challenge_butt[8].localScale; X.y = yy; challenge_butt[8].localScale = X;
+						Vector3 scale = challenge_butt[8].localScale; scale.x = 0.18f; scale.y = 0.29f; challenge_butt[8].localScale = scale;
 						ShowButts(unlock_butt,true); menu_id = 15;
 					} else {
 						menu_sound.Play(); ShowButts(track_butt,false); ShowButts(setup_butt,true);
