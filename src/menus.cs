@@ -60,7 +60,7 @@ public partial class menus : MonoBehaviour
 			else if	(dpad == 5 && focus_index == 3) {menu_sound.Play(); ShowButts(main_butt,false);
 									// The credits element is placed back at y = -0.8 before the
 									// credits are shown, so they always start from the same spot.
-									float yy = -0.8f; Vector3 x = credits_butt[1].position; x.y = yy; credits_butt[1].position = x;
+									Vector3 position = credits_butt[1].position; position.y = -0.8f; credits_butt[1].position = position;
 									ShowButts(credits_butt,true); menu_id = 5;}
 			else if	(dpad == 5 && focus_index == 4) {menu_sound.Play(); ShowButts(quit_butt,true); menu_id = 4; focus_index = 2;}
 			else {
@@ -452,8 +452,8 @@ public partial class menus : MonoBehaviour
 					if (volume_sfx <= 1.05f) {} else {volume_sfx = 0;}
 					// The knob maps volume 0..1 onto ±0.26 around the bar centre. For example,
 					// volume 0.5 gives bar.x - 0.26 + 0.26, which is the centre.
-					float xx = options_buttC[2].position.x - 0.26f + volume_sfx * 0.52f;
-					Vector3 O = options_buttC[3].position; O.x = xx; options_buttC[3].position = O;
+					Vector3 knob = options_buttC[3].position;
+					knob.x = options_buttC[2].position.x - 0.26f + volume_sfx * 0.52f; options_buttC[3].position = knob;
 					// Menu, negative and stamp sounds all share the effects volume.
 					menu_sound.volume = volume_sfx; neg_sound.volume = volume_sfx; stamp_sound.volume = volume_sfx;
 				} else if (dpad == 2) {menu_sound.Play(); focus_index = 4;}
@@ -463,8 +463,8 @@ public partial class menus : MonoBehaviour
 				if (dpad == 5) {
 					volume_music = volume_music + 0.05f;
 					if (volume_music <= 1.05f) {} else {volume_music = 0;}
-					float xx = options_buttC[2].position.x - 0.26f + volume_music * 0.52f;
-					Vector3 O = options_buttC[4].position; O.x = xx; options_buttC[4].position = O;
+					Vector3 knob = options_buttC[4].position;
+					knob.x = options_buttC[2].position.x - 0.26f + volume_music * 0.52f; options_buttC[4].position = knob;
 					menu_music.volume = volume_music;
 				} else if (dpad == 2) {menu_sound.Play(); focus_index = 5;}
 			} else if (focus_index == 5) {
@@ -550,13 +550,13 @@ public partial class menus : MonoBehaviour
 					// Tilt sensitivity moves in steps of 0.05, clamped to 0..1 rather than
 					// wrapping, and uses the same ±0.26 slider mapping.
 					if (Control_tiltSen >= 0) {} else {Control_tiltSen = 0;}
-					float xx = tilt_butt[1].position.x - 0.26f + Control_tiltSen * 0.52f;
-					Vector3 O = tilt_butt[2].position; O.x = xx; tilt_butt[2].position = O;
+					Vector3 knob = tilt_butt[2].position;
+					knob.x = tilt_butt[1].position.x - 0.26f + Control_tiltSen * 0.52f; tilt_butt[2].position = knob;
 				} else if (dpad == 4) {
 					Control_tiltSen = Control_tiltSen + 0.05f;
 					if (Control_tiltSen <= 1) {} else {Control_tiltSen = 1;}
-					float xx = tilt_butt[1].position.x - 0.26f + Control_tiltSen * 0.52f;
-					Vector3 O = tilt_butt[2].position; O.x = xx; tilt_butt[2].position = O;
+					Vector3 knob = tilt_butt[2].position;
+					knob.x = tilt_butt[1].position.x - 0.26f + Control_tiltSen * 0.52f; tilt_butt[2].position = knob;
 				} else if (dpad == 2) {menu_sound.Play(); focus_index = 1;
 				} else if (dpad == 5) {menu_sound.Play(); focus_index = 1;
 				} else {}
@@ -599,7 +599,7 @@ public partial class menus : MonoBehaviour
 		} else if (menu_id == 5) {
 			if (dpad == 5 || dpad == 6) {menu_sound.Play();
 				ShowButts(credits_butt,false);
-				float yy = -0.8f; Vector3 x = credits_butt[1].position; x.y = yy; credits_butt[1].position = x;
+				Vector3 position = credits_butt[1].position; position.y = -0.8f; credits_butt[1].position = position;
 				ShowButts(main_butt,true); menu_id = 0;
 			} else {
 				credits_butt[2].transform.localScale = new Vector3(0.396f,0.165f,1);

@@ -76,10 +76,10 @@ public partial class menus : MonoBehaviour
 		((GUITexture)options_buttB[5].GetComponent(typeof(GUITexture))).texture = camera_tex[CameraMode];
 		((GUITexture)options_buttC[5].GetComponent(typeof(GUITexture))).texture = check_tex[IGM];
 		((GUITexture)options_buttC[6].GetComponent(typeof(GUITexture))).texture = check_tex[RPM];
-		float xx = options_buttC[2].position.x - 0.26f + volume_sfx * 0.52f;
-		Vector3 O = options_buttC[3].position; O.x = xx; options_buttC[3].position = O;
-		xx = options_buttC[2].position.x - 0.26f + volume_music * 0.52f;
-		O = options_buttC[4].position; O.x = xx; options_buttC[4].position = O;
+		Vector3 knob = options_buttC[3].position;
+		knob.x = options_buttC[2].position.x - 0.26f + volume_sfx * 0.52f; options_buttC[3].position = knob;
+		knob = options_buttC[4].position;
+		knob.x = options_buttC[2].position.x - 0.26f + volume_music * 0.52f; options_buttC[4].position = knob;
 		// The setup menu opens on these without setting them.
 		((GUIText)setup_butt[3].GetComponent(typeof(GUIText))).text = GameLaps.ToString();
 		((GUIText)setup_butt[4].GetComponent(typeof(GUIText))).text = (CarCount - 1).ToString();
@@ -98,7 +98,7 @@ public partial class menus : MonoBehaviour
 	public virtual void Update() {
 		DpadControl();
 		// DpadControl puts the credits at y = -0.8, below the screen: they rise while shown.
-		if (menu_id == 5) {Vector3 x = credits_butt[1].position; x.y = x.y + 0.1f * Time.deltaTime; credits_butt[1].position = x;}
+		if (menu_id == 5) {Vector3 position = credits_butt[1].position; position.y = position.y + 0.1f * Time.deltaTime; credits_butt[1].position = position;}
 	}
 
 	public virtual void ShowButts(Transform[] butts, bool show) {
